@@ -1,0 +1,5 @@
+namespace Peldevio.Gambling;
+
+public record EmptyDto
+{
+}
