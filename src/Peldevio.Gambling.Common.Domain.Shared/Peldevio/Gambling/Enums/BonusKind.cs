@@ -1,0 +1,7 @@
+namespace Peldevio.Gambling.Enums;
+
+public enum BonusKind
+{
+    Percentage,
+    FixedAmount
+}

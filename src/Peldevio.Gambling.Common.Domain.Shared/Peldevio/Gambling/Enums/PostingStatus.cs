@@ -1,0 +1,8 @@
+namespace Peldevio.Gambling.Enums;
+
+public enum PostingStatus
+{
+    Pending,
+    InProgress,
+    Posted
+}
